@@ -267,13 +267,13 @@ namespace BarcodeGenerationLayer.Services
                 case BarcodeSymbology.Code128:      return ZXing.BarcodeFormat.CODE_128;
                 case BarcodeSymbology.Code39:       return ZXing.BarcodeFormat.CODE_39;
                 case BarcodeSymbology.Code93:       return ZXing.BarcodeFormat.CODE_93;
-                case BarcodeSymbology.EAN13:        return ZXing.BarcodeFormat.EAN_13;
-                case BarcodeSymbology.EAN8:         return ZXing.BarcodeFormat.EAN_8;
-                case BarcodeSymbology.UPCA:         return ZXing.BarcodeFormat.UPC_A;
-                case BarcodeSymbology.UPCE:         return ZXing.BarcodeFormat.UPC_E;
-                case BarcodeSymbology.ITF:          return ZXing.BarcodeFormat.ITF;
+                case BarcodeSymbology.Ean13:        return ZXing.BarcodeFormat.EAN_13;
+                case BarcodeSymbology.Ean8:         return ZXing.BarcodeFormat.EAN_8;
+                case BarcodeSymbology.UpcA:         return ZXing.BarcodeFormat.UPC_A;
+                case BarcodeSymbology.UpcE:         return ZXing.BarcodeFormat.UPC_E;
+                case BarcodeSymbology.Itf:          return ZXing.BarcodeFormat.ITF;
                 case BarcodeSymbology.DataMatrix:   return ZXing.BarcodeFormat.DATA_MATRIX;
-                case BarcodeSymbology.PDF417:       return ZXing.BarcodeFormat.PDF_417;
+                case BarcodeSymbology.Pdf417:       return ZXing.BarcodeFormat.PDF_417;
                 // Symbologies not listed here fall back to Code 128.
                 default:                            return ZXing.BarcodeFormat.CODE_128;
             }

@@ -16,6 +16,9 @@ using GarsaRio;
 using BusinessEntity.Interfaces.API;
 using BusinessEntity.Models.API;
 using DeviceManagerUtility;
+using DeviceManagerUtility.Interface;
+using BarcodeAppUI.Shared.Configuration;
+using Microsoft.Extensions.DependencyInjection;
 using System.Net.Mail;
 using System.Text.RegularExpressions;
 using Utility;
@@ -249,7 +252,7 @@ namespace EasyAccountApp
 
                             if (userAuthorizationResult.HasValidLicense)
                             {
-                                var mainForm = new MainForm();
+                                var mainForm = ServiceConfiguration.Services.GetRequiredService<MainForm>();
                                 // Ties this form's lifetime to MainForm: closing MainForm closes
                                 // this hidden form.
                                 mainForm.FormClosed += new FormClosedEventHandler(UploaderForm_FormClosed);

@@ -8,9 +8,6 @@ using System.Windows.Forms;
 using BusinessEntity.Models.UI;
 using Microsoft.Extensions.DependencyInjection;
 using Serilog;
-using ServiceLayer.Abstractions;
-using Syncfusion.WinForms.DataGrid.Enums;
-using Syncfusion.WinForms.DataGrid.Events;
 using Syncfusion.Windows.Forms;
 using Syncfusion.Windows.Forms.Tools;
 
@@ -491,8 +488,7 @@ public partial class MainForm : Form
     {
         using var dlg = new FolderBrowserDialog
         {
-            Description     = "Select output directory for batch barcode images",
-            UseDescriptionForTitle = true
+            Description     = "Select output directory for batch barcode images"
         };
         if (dlg.ShowDialog() == DialogResult.OK)
             txtOutputDirBatch.Text = dlg.SelectedPath;

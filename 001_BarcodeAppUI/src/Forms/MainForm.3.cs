@@ -235,7 +235,7 @@ namespace BarcodeAppUI.Forms
                         MessageBoxIcon.Warning);
 
                     // Logs results.Count as the item count with status Failed.
-                    LogBatchActivity(ActivityAction.Printed, results.Count, "Failed", "Nothing to print.");
+                    LogBatchActivity(ActivityAction.Print, results.Count, "Failed", "Nothing to print.");
                     return;
                 }
 
@@ -256,7 +256,7 @@ namespace BarcodeAppUI.Forms
                 // message is shown, and the finally block resets the button.
                 if (!PrintStrategyFactory.Create(strategyType).Print(this, printJob))
                 {
-                    LogBatchActivity(ActivityAction.Printed, results.Count, "Failed", "Print was cancelled or failed.");
+                    LogBatchActivity(ActivityAction.Print, results.Count, "Failed", "Print was cancelled or failed.");
                     return;
                 }
 
@@ -269,7 +269,7 @@ namespace BarcodeAppUI.Forms
                 // Status is Success when nothing failed, Failed when nothing succeeded and
                 // PartialSuccess otherwise; for example, 8 generated and 2 failed logs
                 // PartialSuccess.
-                LogBatchActivity(ActivityAction.Printed, results.Count,
+                LogBatchActivity(ActivityAction.Print, results.Count,
                     failedCount == 0
                         ? "Success"
                         : successCount == 0 ? "Failed" : "PartialSuccess",
@@ -291,7 +291,7 @@ namespace BarcodeAppUI.Forms
 
                 // Uses the imported item count, since results may not exist yet when the failure
                 // happened.
-                LogBatchActivity(ActivityAction.Printed, _importedItems.Count, "Failed", ex.Message);
+                LogBatchActivity(ActivityAction.Print, _importedItems.Count, "Failed", ex.Message);
             }
             finally
             {

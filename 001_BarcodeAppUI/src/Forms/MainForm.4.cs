@@ -7,8 +7,6 @@ using System.Diagnostics;
 using System.Drawing;
 using Syncfusion.WinForms.Controls;
 using Syncfusion.WinForms.DataGrid;
-using Syncfusion.WinForms.DataGrid.Enums;
-using Syncfusion.WinForms.DataGrid.Events;
 using System.Windows.Forms;
 using BarcodeAppUI.Shared.Configuration;
 

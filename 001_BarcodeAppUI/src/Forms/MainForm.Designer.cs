@@ -626,7 +626,6 @@ partial class MainForm
         txtUom.Font            = new System.Drawing.Font("Segoe UI", 9.5F);
         txtUom.Location        = new System.Drawing.Point(532, 115);
         txtUom.Name            = "txtUom";
-        txtUom.PlaceholderText = "e.g. KG, LTR, TAB";
         txtUom.Size            = new System.Drawing.Size(240, 24);
         txtUom.TabIndex        = 11;
 
@@ -656,7 +655,6 @@ partial class MainForm
         txtNdcCas.Font            = new System.Drawing.Font("Segoe UI", 9.5F);
         txtNdcCas.Location        = new System.Drawing.Point(532, 150);
         txtNdcCas.Name            = "txtNdcCas";
-        txtNdcCas.PlaceholderText = "Pharma: NDC | Chemical: CAS";
         txtNdcCas.Size            = new System.Drawing.Size(240, 24);
         txtNdcCas.TabIndex        = 15;
 
@@ -673,7 +671,6 @@ partial class MainForm
         txtMfgDate.Location        = new System.Drawing.Point(142, 185);
         txtMfgDate.Name            = "txtMfgDate";
         txtMfgDate.MaxLength       = 10;
-        txtMfgDate.PlaceholderText = "dd/MM/yyyy";
         txtMfgDate.Size            = new System.Drawing.Size(240, 24);
         txtMfgDate.TabIndex        = 17;
         txtMfgDate.TextChanged  += DateTextBox_TextChanged;
@@ -706,7 +703,6 @@ partial class MainForm
         txtExpDate.Location        = new System.Drawing.Point(532, 185);
         txtExpDate.Name            = "txtExpDate";
         txtExpDate.MaxLength       = 10;
-        txtExpDate.PlaceholderText = "dd/MM/yyyy";
         txtExpDate.Size            = new System.Drawing.Size(240, 24);
         txtExpDate.TabIndex        = 19;
         txtExpDate.TextChanged  += DateTextBox_TextChanged;

@@ -404,9 +404,6 @@ namespace BarcodeAppUI.Forms
             // Every domain other than Pharma gets the CAS wording, though the field is only
             // visible for Pharma and FMCG.
             lblNdcCas.Text = domain == BusinessEntity.Enums.IndustryDomain.Pharma ? "NDC Number" : "CAS Number";
-            txtNdcCas.PlaceholderText = domain == BusinessEntity.Enums.IndustryDomain.Pharma
-                ? "e.g. 12345-6789-01"
-                : "e.g. 7732-18-5";
 
             // Offset for the controls below the domain-specific fields, measured from the captured
             // base layout, which is the Pharma/FMCG arrangement (four field pairs). Textiles shows
