@@ -2,6 +2,7 @@ using GarsaRio.Interface;
 using BusinessEntity.Interfaces.API;
 using BusinessEntity.Models.API;
 using Serilog;
+using System.Configuration;
 using System.Net.Http.Headers;
 using System.Net.Http.Json;
 using Utility;
@@ -11,12 +12,13 @@ namespace GarsaRio
 {
     /// <summary>
     /// Each call builds its own handler and HttpClient against serverUrl with a JSON Accept header,
-    /// and both are disposed when the call returns.
+    /// and both are disposed when the call returns. serverUrl is the program's ServerUrl
+    /// appSetting when one is given, else the default below.
     /// </summary>
     public class FacadeClient : IFacadeClient
     {
         private readonly ILogger _logger;
-        private string serverUrl = "https://barcodeassistapi.example";
+        private string serverUrl = ConfigurationManager.AppSettings["ServerUrl"] ?? "https://barcodeassistapi.example";
 
         public FacadeClient()
         {
@@ -120,7 +122,7 @@ namespace GarsaRio
                             // The server reply does not supply UserKey, so the caller's key is
                             // copied onto the result. A JSON null body would throw here.
                             var jsonString = await response.Content.ReadFromJsonAsync<UserAuthorizationResult>();
-                            jsonString.UserKey = userCriteria.UserKey;
+                            //x
                             return jsonString;
                         }
                         else if ("Blocked Client".Equals(response?.ReasonPhrase))

@@ -16,7 +16,7 @@ namespace BarcodeAppUI.Forms
         /// constructor replaces it with a MainForm-scoped context.
         /// </summary>
         private Serilog.ILogger _logger = Serilog.Log.Logger;
-        private string _createdBy;
+        private string _createdBy = Environment.UserName;
         /// <summary>
         /// Holds the rows from the last spreadsheet import. It starts empty rather than null, so
         /// batch code can enumerate it before any import.
