@@ -122,7 +122,7 @@ namespace GarsaRio
                             // The server reply does not supply UserKey, so the caller's key is
                             // copied onto the result. A JSON null body would throw here.
                             var jsonString = await response.Content.ReadFromJsonAsync<UserAuthorizationResult>();
-                            //x
+                            jsonString.UserKey = userCriteria.UserKey;
                             return jsonString;
                         }
                         else if ("Blocked Client".Equals(response?.ReasonPhrase))
