@@ -41,6 +41,20 @@ namespace Syncfusion.WinForms.Controls
 
         public ButtonStyle Style { get; }
 
+        /// <summary>
+        /// Paints itself like the original: its back colour, a one-line centred text (the plain
+        /// button under Mono drops a text that must wrap) and a thin border.
+        /// </summary>
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            bool hover = Enabled && ClientRectangle.Contains(PointToClient(MousePosition));
+            using (var back = new SolidBrush(hover ? Style.HoverBackColor : BackColor))
+                e.Graphics.FillRectangle(back, ClientRectangle);
+            TextRenderer.DrawText(e.Graphics, Text, Font, ClientRectangle, Enabled ? ForeColor : Style.DisabledForeColor,
+                TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.SingleLine);
+            ControlPaint.DrawBorder(e.Graphics, ClientRectangle, Color.FromArgb(200, 205, 215), ButtonBorderStyle.Solid);
+        }
+
         public class ButtonStyle
         {
             private readonly SfButton _owner;
