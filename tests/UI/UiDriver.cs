@@ -16,6 +16,9 @@ namespace UI.Tests
     {
         public List<string> Messages { get; } = new List<string>();
         public DialogResult Answer { get; set; } = DialogResult.Yes;
+
+        /// <summary>Answers the program's own dialogs (printer choice, command preview).</summary>
+        public Action<Form>? OnDialog { get; set; }
         public string DataFolder { get; } = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "ui-" + Guid.NewGuid())).FullName;
 
         /// <summary>
@@ -67,6 +70,8 @@ namespace UI.Tests
                 Messages.Add((string)form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)!.GetValue(form));
                 form.DialogResult = Answer;
             }
+            foreach (var form in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible && f.GetType().Name != "MessageBoxForm").ToList())
+                OnDialog?.Invoke(form);
         }
 
         /// <summary>
@@ -83,8 +88,9 @@ namespace UI.Tests
         public static T Get<T>(object owner, string name) =>
             (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance)!.GetValue(owner);
 
-        public static void Call(object owner, string name, params object?[] args) =>
-            owner.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance)!.Invoke(owner, args);
+        /// <summary>Raises a control's event the way Windows Forms does, e.g. Raise(label, "OnClick").</summary>
+        public static void Raise(Control control, string onEvent, EventArgs? args = null) =>
+            typeof(Control).GetMethod(onEvent, BindingFlags.NonPublic | BindingFlags.Instance)!.Invoke(control, new object[] { args ?? EventArgs.Empty });
 
         public void WaitFor(Func<bool> condition, int timeoutMs = 60000)
         {
