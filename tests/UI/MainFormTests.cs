@@ -13,12 +13,24 @@ namespace UI.Tests
 {
     public class MainFormTests
     {
-        private static void FillItem(MainForm form, string itemCode, string outputDir)
+        internal static void FillItem(MainForm form, string itemCode, string outputDir)
         {
             Get<TextBox>(form, "txtItemCode").Text = itemCode;
             Get<TextBox>(form, "txtItemName").Text = "Paracetamol";
             Get<TextBox>(form, "txtBatchNo").Text = "B-17";
             Get<TextBox>(form, "txtOutputDirSingle").Text = outputDir;
+        }
+
+        internal static string WriteSheet(string folder, params string[][] rows)
+        {
+            string sheet = Path.Combine(folder, "stock.xlsx");
+            using var workbook = new XLWorkbook();
+            var cells = workbook.AddWorksheet("Stock");
+            for (int row = 0; row < rows.Length; row++)
+                for (int column = 0; column < rows[row].Length; column++)
+                    cells.Cell(row + 1, column + 1).Value = rows[row][column];
+            workbook.SaveAs(sheet);
+            return sheet;
         }
 
         [Fact]
@@ -151,15 +163,8 @@ namespace UI.Tests
         {
             UiDriver.Run(ui =>
             {
-                string sheet = Path.Combine(ui.DataFolder, "stock.xlsx");
-                using (var workbook = new XLWorkbook())
-                {
-                    var rows = workbook.AddWorksheet("Stock");
-                    rows.Cell(1, 1).Value = "ItemCode"; rows.Cell(1, 2).Value = "ItemName"; rows.Cell(1, 3).Value = "MRP"; rows.Cell(1, 4).Value = "Labels";
-                    rows.Cell(2, 1).Value = "A-1"; rows.Cell(2, 2).Value = "Soap"; rows.Cell(2, 3).Value = "120"; rows.Cell(2, 4).Value = "3";
-                    rows.Cell(3, 1).Value = "A-2"; rows.Cell(3, 2).Value = "Oil"; rows.Cell(3, 3).Value = "99"; rows.Cell(3, 4).Value = "many";
-                    workbook.SaveAs(sheet);
-                }
+                string sheet = WriteSheet(ui.DataFolder, new[] { "ItemCode", "ItemName", "MRP", "Labels" },
+                    new[] { "A-1", "Soap", "120", "3" }, new[] { "A-2", "Oil", "99", "many" });
                 var form = OpenMainForm();
                 Raise(Get<Label>(form, "lblNavBatch"), "OnClick");
                 Get<TextBox>(form, "txtExcelFile").Text = sheet;
