@@ -56,6 +56,7 @@ namespace UI.Tests
                 catch (Exception ex) { error = ex; }
                 foreach (var form in Application.OpenForms.Cast<Form>().ToList())
                     form.Dispose();
+                Directory.Delete(driver.DataFolder, true);
                 done.Set();
             });
             done.Wait();
