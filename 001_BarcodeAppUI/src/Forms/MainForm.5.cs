@@ -87,9 +87,13 @@ namespace BarcodeAppUI.Forms
             return Enum.TryParse(combo.SelectedItem?.ToString(), out T value) ? value : fallback;
         }
 
-        private CodeSettings BuildSingleCodeSettings()
+        /// <summary>
+        /// The page's choices as saved settings, or as the start of an activity entry, which
+        /// carries the same fields.
+        /// </summary>
+        private T BuildSingleCodeSettings<T>() where T : CodeSettings, new()
         {
-            return new CodeSettings
+            return new T
             {
                 Domain = ParseSelected(cmbDomain, IndustryDomain.Pharma),
                 BarcodeType = ParseSelected(cmbBarcodeType, BarcodeType.QRCode),
@@ -109,9 +113,9 @@ namespace BarcodeAppUI.Forms
         /// The batch page's own choices over the single page's; domain, offsets and copies exist
         /// only on the single page.
         /// </summary>
-        private CodeSettings BuildBatchCodeSettings()
+        private T BuildBatchCodeSettings<T>() where T : CodeSettings, new()
         {
-            var settings = BuildSingleCodeSettings();
+            var settings = BuildSingleCodeSettings<T>();
             settings.BarcodeType = ParseSelected(cmbBarcodeTypeBatch, BarcodeType.QRCode);
             settings.Symbology = ParseSelected(cmbSymbologyBatch, BarcodeSymbology.Code128);
             settings.ImageFormat = ParseSelected(cmbImageFormatBatch, OutputImageFormat.PNG);
@@ -122,9 +126,9 @@ namespace BarcodeAppUI.Forms
             return settings;
         }
 
-        private void SaveSingleCodeSettings() => _codeSettingsBl.SaveCodeSettings(BuildSingleCodeSettings());
+        private void SaveSingleCodeSettings() => _codeSettingsBl.SaveCodeSettings(BuildSingleCodeSettings<CodeSettings>());
 
-        private void SaveBatchCodeSettings() => _codeSettingsBl.SaveCodeSettings(BuildBatchCodeSettings());
+        private void SaveBatchCodeSettings() => _codeSettingsBl.SaveCodeSettings(BuildBatchCodeSettings<CodeSettings>());
 
         /// <summary>
         /// Puts the saved choices on both pages; with none saved the dropdown defaults stay.
@@ -152,70 +156,54 @@ namespace BarcodeAppUI.Forms
                 cmbLabelSizeBatch.SelectedItem = settings.LabelSizeName;
             }
             chkIncludeLabel.Checked = chkIncludeLabelBatch.Checked = settings.IncludeLabel;
-            numPrintOffsetX.Value = Math.Min(numPrintOffsetX.Maximum, Math.Max(numPrintOffsetX.Minimum, settings.PrintOffsetX));
-            numPrintOffsetY.Value = Math.Min(numPrintOffsetY.Maximum, Math.Max(numPrintOffsetY.Minimum, settings.PrintOffsetY));
-            numPrintCopies.Value = Math.Min(numPrintCopies.Maximum, Math.Max(numPrintCopies.Minimum, settings.PrintCopies));
+            numPrintOffsetX.Value = Math.Clamp(settings.PrintOffsetX, numPrintOffsetX.Minimum, numPrintOffsetX.Maximum);
+            numPrintOffsetY.Value = Math.Clamp(settings.PrintOffsetY, numPrintOffsetY.Minimum, numPrintOffsetY.Maximum);
+            numPrintCopies.Value = Math.Clamp(settings.PrintCopies, numPrintCopies.Minimum, numPrintCopies.Maximum);
         }
 
         private void LogSingleActivity(ActivityAction action, BarcodeRequest request, string status, string comment)
         {
-            var settings = BuildSingleCodeSettings();
-            AddActivity(new ActivityLogEntry
-            {
-                Mode = ActivityMode.Single,
-                Action = action,
-                Domain = request.Domain,
-                ItemCode = request.Item.ItemCode,
-                ItemName = request.Item.ItemName,
-                ItemCount = 1,
-                BarcodeType = request.BarcodeType,
-                Symbology = request.Symbology,
-                ImageFormat = request.ImageFormat,
-                QRCodeMode = request.QRCodeMode,
-                IncludeLabel = request.IncludeLabel,
-                LabelSizeName = settings.LabelSizeName,
-                PrintStrategy = settings.PrintStrategy,
-                PrintOffsetX = settings.PrintOffsetX,
-                PrintOffsetY = settings.PrintOffsetY,
-                PrintCopies = settings.PrintCopies,
-                OutputDirectory = txtOutputDirSingle.Text,
-                ItemDetailsJson = JsonSerializer.Serialize(request.Item),
-                Status = status,
-                StatusComment = comment
-            });
+            var entry = BuildSingleCodeSettings<ActivityLogEntry>();
+            entry.Mode = ActivityMode.Single;
+            entry.Domain = request.Domain;
+            entry.ItemCode = request.Item.ItemCode;
+            entry.ItemName = request.Item.ItemName;
+            entry.ItemCount = 1;
+            entry.BarcodeType = request.BarcodeType;
+            entry.Symbology = request.Symbology;
+            entry.ImageFormat = request.ImageFormat;
+            entry.QRCodeMode = request.QRCodeMode;
+            entry.IncludeLabel = request.IncludeLabel;
+            entry.OutputDirectory = txtOutputDirSingle.Text;
+            entry.ItemDetailsJson = JsonSerializer.Serialize(request.Item);
+            AddActivity(entry, action, status, comment);
         }
 
+        /// <summary>
+        /// A batch has no print offsets and its job is printed once.
+        /// </summary>
         private void LogBatchActivity(ActivityAction action, int itemCount, string status, string comment)
         {
-            var settings = BuildBatchCodeSettings();
-            AddActivity(new ActivityLogEntry
-            {
-                Mode = ActivityMode.Batch,
-                Action = action,
-                Domain = settings.Domain,
-                ItemCount = itemCount,
-                BarcodeType = settings.BarcodeType,
-                Symbology = settings.Symbology,
-                ImageFormat = settings.ImageFormat,
-                QRCodeMode = settings.QRCodeMode,
-                IncludeLabel = settings.IncludeLabel,
-                LabelSizeName = settings.LabelSizeName,
-                PrintStrategy = settings.PrintStrategy,
-                PrintCopies = 1,
-                OutputDirectory = txtOutputDirBatch.Text,
-                BatchFileName = Path.GetFileName(txtExcelFile.Text),
-                BatchFilePath = txtExcelFile.Text,
-                ItemDetailsJson = JsonSerializer.Serialize(_importedItems),
-                Status = status,
-                StatusComment = comment
-            });
+            var entry = BuildBatchCodeSettings<ActivityLogEntry>();
+            entry.Mode = ActivityMode.Batch;
+            entry.ItemCount = itemCount;
+            entry.PrintOffsetX = entry.PrintOffsetY = 0;
+            entry.PrintCopies = 1;
+            entry.OutputDirectory = txtOutputDirBatch.Text;
+            entry.BatchFileName = Path.GetFileName(txtExcelFile.Text);
+            entry.BatchFilePath = txtExcelFile.Text;
+            entry.ItemDetailsJson = JsonSerializer.Serialize(_importedItems);
+            AddActivity(entry, action, status, comment);
         }
 
         /// <summary>
         /// A failed log write is only logged, so it never turns a finished action into an error.
         /// </summary>
-        private void AddActivity(ActivityLogEntry entry)
+        private void AddActivity(ActivityLogEntry entry, ActivityAction action, string status, string comment)
         {
+            entry.Action = action;
+            entry.Status = status;
+            entry.StatusComment = comment;
             entry.CreatedBy = _createdBy;
             entry.CreatedDate = DateTime.Now;
             try
