@@ -64,6 +64,31 @@ namespace UI.Tests
             });
         }
 
+        // Rule: 2D barcodes take their own command forms: TSPL's PDF417 has its rotation, and
+        // ZPL's DataMatrix and PDF417 take no linear-barcode parameters.
+        [Theory]
+        [InlineData("Tspl", "Pdf417", "^PDF417 \\d+,\\d+,\\d+,\\d+,0,\"2D-1\"$")]
+        [InlineData("Zpl", "Pdf417", "^\\^B7N,6\n\\^FD2D-1\\^FS$")]
+        [InlineData("Zpl", "DataMatrix", "^\\^BXN,6,200\n\\^FD2D-1\\^FS$")]
+        public void Print_2DBarcode_UsesItsOwnCommandForm(string strategy, string symbology, string command)
+        {
+            UiDriver.Run(ui =>
+            {
+                var previews = ChoosePrinter(ui, "LABEL");
+                var form = OpenMainForm();
+                FillItem(form, "2D-1", Path.Combine(ui.DataFolder, "out"));
+                Get<ComboBoxAdv>(form, "cmbBarcodeType").SelectedItem = "StandardBarcode";
+                Get<ComboBoxAdv>(form, "cmbSymbology").SelectedItem = symbology;
+                Get<ComboBoxAdv>(form, "cmbPrintStrategy").SelectedItem = strategy;
+                Get<ButtonAdv>(form, "btnPrint").PerformClick();
+                ui.WaitFor(() => ui.Messages.Count > 0);
+
+                Assert.StartsWith("Item: 2D-1", ui.Messages[0]);
+                Assert.Matches(new System.Text.RegularExpressions.Regex(command, System.Text.RegularExpressions.RegexOptions.Multiline),
+                    Assert.Single(previews).Replace(Environment.NewLine, "\n"));
+            });
+        }
+
         [Fact]
         public void Print_CancelledPrinterChoice_LogsAFailedPrint()
         {

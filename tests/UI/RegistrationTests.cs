@@ -83,7 +83,7 @@ namespace UI.Tests
                     .ToDictionary(kv => security.Decrypt(kv.Key, deviceId), kv => security.Decrypt(kv.Value, deviceId));
                 Assert.Equal("user@example.com", stored["EmailAddress"]);
                 Assert.True(Guid.TryParse(stored["AccessToken"], out _));
-                Assert.False(form.Visible);
+                Assert.True(form.Visible);
             });
         }
 

@@ -204,10 +204,6 @@ namespace EasyAccountApp
                     IUIHelper objUIHelper = new UIHelper();
                     objUIHelper.AddLocalUserInfo(localUserInfos);
 
-                    // Hidden before the licence check. On success it stays alive hidden until
-                    // MainForm closes and UploaderForm_FormClosed closes it.
-                    Hide();
-
                     _logger.Information("Start opening the uploader form.");
 
                     // A missing licence date stops the flow after the credentials have already
@@ -252,6 +248,10 @@ namespace EasyAccountApp
 
                             if (userAuthorizationResult.HasValidLicense)
                             {
+                                // Hidden only once the licence is valid, so every refusal leaves it
+                                // open to close. It stays alive hidden until MainForm closes and
+                                // UploaderForm_FormClosed closes it.
+                                Hide();
                                 var mainForm = ServiceConfiguration.Services.GetRequiredService<MainForm>();
                                 // Ties this form's lifetime to MainForm: closing MainForm closes
                                 // this hidden form.

@@ -71,7 +71,7 @@ namespace BarcodeAppUI.Printing
             else if (page.ContentKind == PrintContentKind.Barcode && page.Symbology == BarcodeSymbology.Pdf417)
             {
                 int height = Math.Max(40, page.PixelHeight - 20);
-                sb.Append($"PDF417 {x},{y},{page.PixelWidth - 20},{height},\"{this.Escape(page.EncodedValue)}\"\n");
+                sb.Append($"PDF417 {x},{y},{page.PixelWidth - 20},{height},0,\"{this.Escape(page.EncodedValue)}\"\n");
                 y += height;
             }
             else if (page.ContentKind == PrintContentKind.Barcode)

@@ -61,9 +61,11 @@ namespace BarcodeAppUI.Printing
                 int bodyHeight = Math.Max(40, page.PixelHeight - 20);
                 sb.Append($"^FO{x},{y}\n");
                 sb.Append("^BY2,3,0\n");
-                // The mapped command prefix is followed by height, interpretation line on, text
-                // above off and check digit off.
-                sb.Append($"{this.MapBarcodeCommand(page.Symbology)},{bodyHeight},Y,N,N\n");
+                // A linear command prefix is followed by height, interpretation line on, text
+                // above off and check digit off; the 2D prefixes already carry their own
+                // parameters.
+                bool is2D = page.Symbology is BarcodeSymbology.DataMatrix or BarcodeSymbology.Pdf417;
+                sb.Append($"{this.MapBarcodeCommand(page.Symbology)}{(is2D ? "" : $",{bodyHeight},Y,N,N")}\n");
                 sb.Append($"^FD{this.EscapeFieldData(page.EncodedValue)}^FS\n");
                 y += bodyHeight + 20;
             }
