@@ -61,10 +61,11 @@ public sealed class ExcelImportTests : IDisposable
         Assert.Equal(new Dictionary<string, string> { ["Bin"] = "B3" }, items[1].AdditionalFields);
     }
 
-    // Error path: only existing .xlsx/.xls files are accepted, whatever the case of the extension,
+    // Error path: only existing .xlsx files are accepted, whatever the case of the extension,
     // and ImportAsync refuses what ValidateFile refuses.
     [Theory]
     [InlineData("items.csv", true, false)]
+    [InlineData("legacy.xls", true, false)]
     [InlineData("missing.xlsx", false, false)]
     [InlineData("UPPER.XLSX", true, true)]
     public async Task ValidateFile_AcceptsOnlyExistingExcelFiles(string name, bool create, bool valid)

@@ -477,7 +477,7 @@ public partial class MainForm : Form
         using var dlg = new OpenFileDialog
         {
             Title  = "Select Excel Inventory File",
-            Filter = "Excel Files|*.xlsx;*.xls",
+            Filter = "Excel Files|*.xlsx",
             FilterIndex = 1
         };
         if (dlg.ShowDialog() == DialogResult.OK)

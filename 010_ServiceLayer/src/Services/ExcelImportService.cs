@@ -6,7 +6,7 @@ using Serilog;
 namespace ServiceLayer.Services;
 
 /// <summary>
-/// Reads an Excel (.xlsx or .xls) worksheet and maps rows to <see cref="InventoryItem"/> objects.
+/// Reads an Excel (.xlsx) worksheet and maps rows to <see cref="InventoryItem"/> objects.
 /// Blocking ClosedXML calls are offloaded to a thread-pool thread to keep the WinForms UI responsive.
 /// </summary>
 public class ExcelImportService : IExcelImportService
@@ -98,11 +98,12 @@ public class ExcelImportService : IExcelImportService
             return false;
         }
 
-        // The extension check is case-insensitive, so "Stock.XLSX" passes.
+        // The extension check is case-insensitive, so "Stock.XLSX" passes. The legacy binary
+        // .xls format is refused, because ClosedXML reads only .xlsx.
         var ext = Path.GetExtension(filePath).ToLowerInvariant();
-        if (ext is not ".xlsx" and not ".xls")
+        if (ext is not ".xlsx")
         {
-            errorMessage = "Only .xlsx and .xls files are supported.";
+            errorMessage = "Only .xlsx files are supported.";
             return false;
         }
 

@@ -7,7 +7,8 @@ namespace ServiceLayer.Services;
 
 /// <summary>
 /// Saves generated barcode and QR code image bytes to disk.
-/// File names follow the pattern: {ItemCode}_{suffix}_{timestamp}.{ext}
+/// File names follow the pattern: {ItemCode}_{suffix}_{timestamp}.{ext}, with _2, _3 and so on
+/// before the extension when that name is already taken.
 /// </summary>
 public class FileOutputService : IFileOutputService
 {
@@ -32,7 +33,7 @@ public class FileOutputService : IFileOutputService
             if (result.BarcodeImageData is { Length: > 0 })
             {
                 var barcodeFilePath = Path.Combine(outputDirectory,
-                    BuildFileName(result.ItemCode, "barcode", result.ImageFormat));
+                    BuildFileName(outputDirectory, result.ItemCode, "barcode", result.ImageFormat));
                 await File.WriteAllBytesAsync(barcodeFilePath, result.BarcodeImageData);
                 // The saved path is written back onto the result so callers can find the file
                 // later.
@@ -44,7 +45,7 @@ public class FileOutputService : IFileOutputService
             if (result.QRCodeImageData is { Length: > 0 })
             {
                 var qrFilePath = Path.Combine(outputDirectory,
-                    BuildFileName(result.ItemCode, "qrcode", result.ImageFormat));
+                    BuildFileName(outputDirectory, result.ItemCode, "qrcode", result.ImageFormat));
                 await File.WriteAllBytesAsync(qrFilePath, result.QRCodeImageData);
                 result.QRCodeFilePath = qrFilePath;
                 _logger.Information("Saved QR code to: {FilePath}", qrFilePath);
@@ -116,7 +117,7 @@ public class FileOutputService : IFileOutputService
     /// <paramref name="suffix"/>, a <c>yyyyMMdd_HHmmss</c> timestamp, and the file extension for
     /// <paramref name="imageFormat"/> (.png, .jpg, or .bmp). Invalid file characters are removed.
     /// </summary>
-    private string BuildFileName(string itemCode, string suffix, OutputImageFormat imageFormat)
+    private string BuildFileName(string outputDirectory, string itemCode, string suffix, OutputImageFormat imageFormat)
     {
         // Sanitise item code for use as a file name
         var safeName = string.Concat(itemCode.Split(Path.GetInvalidFileNameChars()));
@@ -127,9 +128,13 @@ public class FileOutputService : IFileOutputService
             OutputImageFormat.BMP  => ".bmp",
             _                      => ".png"
         };
-        // The timestamp only has second precision, so two saves for the same item code and suffix
-        // within one second share a name and the later one overwrites the earlier.
-        return $"{safeName}_{suffix}_{DateTime.Now:yyyyMMdd_HHmmss}{ext}";
+        // The timestamp only has second precision, so a name already taken in the folder (the same
+        // item code and suffix saved within one second) gets a counter instead of overwriting.
+        var baseName = $"{safeName}_{suffix}_{DateTime.Now:yyyyMMdd_HHmmss}";
+        var fileName = baseName + ext;
+        for (int n = 2; File.Exists(Path.Combine(outputDirectory, fileName)); n++)
+            fileName = $"{baseName}_{n}{ext}";
+        return fileName;
     }
 
     #endregion
