@@ -103,7 +103,11 @@ namespace BarcodeAssistSetUpHelper
             // LocalDb is absent at this point, but the live folder itself may or may not exist.
             // CreateDirectory does nothing if it is already there.
             Directory.CreateDirectory(liveFolder);
-            CopyDirectory(sourceLocalDb, liveLocalDb);
+            // The copy goes to a side folder and is moved into place only when complete, so a
+            // copy that fails partway leaves no LocalDb that a later install takes for live.
+            string partialLocalDb = liveLocalDb + "_partial";
+            CopyDirectory(sourceLocalDb, partialLocalDb);
+            Directory.Move(partialLocalDb, liveLocalDb);
 
             WriteEventLogEntry(
                 $"Install: restored LocalDb by copying '{sourceLocalDb}' to '{liveLocalDb}'.",
@@ -155,8 +159,8 @@ namespace BarcodeAssistSetUpHelper
             foreach (string file in Directory.GetFiles(sourceDir))
             {
                 // Overwrite only matters if a file is copied into a folder that already holds it.
-                // Files left in liveLocalDb by an earlier failed copy are then replaced instead of
-                // causing an exception.
+                // Files left in the partial copy by an earlier failed copy are then replaced
+                // instead of causing an exception.
                 File.Copy(file, Path.Combine(destDir, Path.GetFileName(file)), overwrite: true);
             }
 
