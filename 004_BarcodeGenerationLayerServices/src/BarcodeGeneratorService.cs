@@ -106,9 +106,9 @@ namespace BarcodeGenerationLayer.Services
 
             if (barcodeRequests.Count > 0)
             {
-                // The barcode pass maps its own 0–100 progress onto 0–50 of the caller's scale, so
-                // a sub-report of 60 surfaces as 30.
-                var barProgress = progress == null ? null : new Progress<int>(p => progress.Report(p / 2));
+                // When a QR pass follows, the barcode pass maps its own 0–100 progress onto 0–50 of
+                // the caller's scale, so a sub-report of 60 surfaces as 30; alone it keeps 0–100.
+                var barProgress = progress == null ? null : new Progress<int>(p => progress.Report(qrRequests.Count > 0 ? p / 2 : p));
                 var images      = (await _barcodeImageService.GenerateBatchAsync(barcodeRequests.Select(x => x.Request), barProgress)).ToList();
 
                 // Relies on the image batch returning one entry per request, in the same order,
