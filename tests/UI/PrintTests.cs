@@ -74,6 +74,7 @@ namespace UI.Tests
         {
             UiDriver.Run(ui =>
             {
+                long start = new FileInfo(LabelOut).Length;
                 var previews = ChoosePrinter(ui, "LABEL");
                 var form = OpenMainForm();
                 FillItem(form, "2D-1", Path.Combine(ui.DataFolder, "out"));
@@ -82,10 +83,13 @@ namespace UI.Tests
                 Get<ComboBoxAdv>(form, "cmbPrintStrategy").SelectedItem = strategy;
                 Get<ButtonAdv>(form, "btnPrint").PerformClick();
                 ui.WaitFor(() => ui.Messages.Count > 0);
+                string commands = Assert.Single(previews).Replace(Environment.NewLine, "\n");
+                // The job must reach the queue's file before the test ends, or it lands in the
+                // next print test's output.
+                ui.WaitFor(() => PrintedSince(start).Length >= commands.Length);
 
                 Assert.StartsWith("Item: 2D-1", ui.Messages[0]);
-                Assert.Matches(new System.Text.RegularExpressions.Regex(command, System.Text.RegularExpressions.RegexOptions.Multiline),
-                    Assert.Single(previews).Replace(Environment.NewLine, "\n"));
+                Assert.Matches(new System.Text.RegularExpressions.Regex(command, System.Text.RegularExpressions.RegexOptions.Multiline), commands);
             });
         }
 
