@@ -131,7 +131,7 @@ namespace BarcodeAppUI.Forms
                     // division, so p = 75 gives 37; Progress<T> posts this callback to the UI
                     // context captured when it was created, so touching controls here is allowed.
                     progressBar.Value = p / 2;
-                    lblBatchStatus.Text = $"{"Generating..."} {p}%";
+                    lblBatchStatus.Text = $"Generating... {p}%";
                 });
 
                 // Materialised to a list so it can be indexed alongside requests; the print loop
@@ -144,7 +144,7 @@ namespace BarcodeAppUI.Forms
                 {
                     // Second half of the bar: p = 40 gives 50 + 20 = 70, and p = 100 gives 100.
                     progressBar.Value = 50 + p / 2;
-                    lblBatchStatus.Text = $"{"Saving..."} {p}%";
+                    lblBatchStatus.Text = $"Saving... {p}%";
                 });
 
                 // Saving completes before any page is built, so an exception here means nothing is
@@ -222,7 +222,7 @@ namespace BarcodeAppUI.Forms
 
                 // Set before printing, so the label reports the generation counts even if printing
                 // below is cancelled.
-                lblBatchStatus.Text = $"{"Done"}: {successCount} generated, {failedCount} failed ✓";
+                lblBatchStatus.Text = $"Done: {successCount} generated, {failedCount} failed ✓";
 
                 // Reached when every result failed or no successful result had image data; files
                 // already saved stay on disk.

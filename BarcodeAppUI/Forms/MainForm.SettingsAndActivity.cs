@@ -1,6 +1,6 @@
 /*
- * The members the other MainForm parts call for folder choice, summary checklists, the copies
- * column, saved code settings, the activity log and the two grids.
+ * The main window's folder choice, summary checklists, copies column, saved code settings,
+ * activity log and its two grids.
  */
 using System.Text.Json;
 using BusinessEntity.Enums;

@@ -112,7 +112,7 @@ public partial class MainForm : Form
 
         // A timestamp is added so repeated generations of the same item can be told apart in the
         // status line.
-        lblStatusSingle.Text = $"{"Generated successfully ✓"} — {DateTime.Now:HH:mm:ss}";
+        lblStatusSingle.Text = $"Generated successfully ✓ — {DateTime.Now:HH:mm:ss}";
 
         if (showSuccessMessage)
             MessageBox.Show(BuildSuccessMessage(result), "Success",
@@ -604,7 +604,7 @@ public partial class MainForm : Form
                 // Generation fills the first half of the bar and saving the second half. A service
                 // progress of 60 shows 30 here, and a save progress of 60 shows 80.
                 progressBar.Value = p / 2;
-                lblBatchStatus.Text = $"{"Generating..."} {p}%";
+                lblBatchStatus.Text = $"Generating... {p}%";
             });
 
             var results = (await _barcodeService.GenerateBatchAsync(requests,
@@ -613,7 +613,7 @@ public partial class MainForm : Form
             var saveProgress = new Progress<int>(p =>
             {
                 progressBar.Value = 50 + p / 2;
-                lblBatchStatus.Text = $"{"Saving..."} {p}%";
+                lblBatchStatus.Text = $"Saving... {p}%";
             });
 
             await _fileService.SaveBatchAsync(results, txtOutputDirBatch.Text, saveProgress);
@@ -625,7 +625,7 @@ public partial class MainForm : Form
             // The bar is forced to 100 because integer halving can stop short. For example, 99/2 =
             // 49, so 50 + 49 is 99.
             progressBar.Value   = 100;
-            lblBatchStatus.Text = $"{"Done"}: {success} generated, {failed} failed ✓";
+            lblBatchStatus.Text = $"Done: {success} generated, {failed} failed ✓";
 
             _logger.Information("Batch complete. Success: {Success}, Failed: {Failed}", success, failed);
 

@@ -384,7 +384,7 @@ namespace BarcodeAppUI.Forms
             // This snapshot must be taken before the first ApplyDomainFieldVisibility call.
             // Otherwise the base positions would already include a domain offset. Every control in
             // both lists needs an entry here, or the reflow loops throw KeyNotFoundException.
-            foreach (var control in System.Linq.Enumerable.Concat(_reflowOnDomainChange, _descriptionRowControls))
+            foreach (var control in _reflowOnDomainChange.Concat(_descriptionRowControls))
                 _baseTop[control] = control.Top;
         }
 
@@ -441,10 +441,8 @@ namespace BarcodeAppUI.Forms
         {
             // Names are sorted case-insensitively for display, so list order need not match enum
             // order. Selection is therefore always done by name, never by index.
-            cmbDomain.Items.AddRange(System.Linq.Enumerable.ToArray(
-                System.Linq.Enumerable.OrderBy(
-                    System.Enum.GetNames(typeof(BusinessEntity.Enums.IndustryDomain)),
-                    n => n, System.StringComparer.OrdinalIgnoreCase)));
+            cmbDomain.Items.AddRange(System.Enum.GetNames(typeof(BusinessEntity.Enums.IndustryDomain))
+                .OrderBy(n => n, System.StringComparer.OrdinalIgnoreCase).ToArray());
             // Set before the SelectedIndexChanged handler is attached, so it does not fire here.
             // The initial layout and checklist are applied explicitly just below instead.
             cmbDomain.SelectedItem = "Pharma";
@@ -476,14 +474,12 @@ namespace BarcodeAppUI.Forms
             cmbQRCodeMode.Items.AddRange(System.Enum.GetNames(typeof(BusinessEntity.Enums.QRCodeMode)));
             cmbQRCodeMode.SelectedItem = BusinessEntity.Enums.QRCodeMode.MultiValue.ToString();
 
-            cmbLabelSize.Items.AddRange(System.Linq.Enumerable.ToArray(
-                System.Linq.Enumerable.Select(Utility.Constants.LabelSizePresets.All, p => p.Name)));
+            cmbLabelSize.Items.AddRange(Utility.Constants.LabelSizePresets.All.Select(p => p.Name).ToArray());
             // The default is the fourth label-size preset by position. This needs at least four
             // entries in LabelSizePresets.All and changes meaning if that list is reordered.
             cmbLabelSize.SelectedIndex = 3;
 
-            cmbLabelSizeBatch.Items.AddRange(System.Linq.Enumerable.ToArray(
-                System.Linq.Enumerable.Select(Utility.Constants.LabelSizePresets.All, p => p.Name)));
+            cmbLabelSizeBatch.Items.AddRange(Utility.Constants.LabelSizePresets.All.Select(p => p.Name).ToArray());
             // Kept at the same preset index as the single-item page so both pages start with the
             // same label size.
             cmbLabelSizeBatch.SelectedIndex = 3;
