@@ -250,12 +250,12 @@ namespace EasyAccountApp
                             {
                                 // Hidden only once the licence is valid, so every refusal leaves it
                                 // open to close. It stays alive hidden until MainForm closes and
-                                // UploaderForm_FormClosed closes it.
+                                // MainForm_FormClosed closes it.
                                 Hide();
                                 var mainForm = ServiceConfiguration.Services.GetRequiredService<MainForm>();
                                 // Ties this form's lifetime to MainForm: closing MainForm closes
                                 // this hidden form.
-                                mainForm.FormClosed += new FormClosedEventHandler(UploaderForm_FormClosed);
+                                mainForm.FormClosed += new FormClosedEventHandler(MainForm_FormClosed);
                                 mainForm.Show();
                             }
                             else
@@ -421,7 +421,7 @@ namespace EasyAccountApp
         /// Runs when MainForm closes and closes this registration form, which was hidden after
         /// registration.
         /// </summary>
-        private void UploaderForm_FormClosed(object? sender, FormClosedEventArgs e)
+        private void MainForm_FormClosed(object? sender, FormClosedEventArgs e)
         {
             try
             {
