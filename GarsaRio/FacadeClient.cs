@@ -257,7 +257,7 @@ namespace GarsaRio
                         {
                             // The reply body is read and then discarded; the read only has to
                             // succeed.
-                            var jsonString = await response.Content.ReadFromJsonAsync<string>();
+                            await response.Content.ReadFromJsonAsync<string>();
                         }
                         else
                         {

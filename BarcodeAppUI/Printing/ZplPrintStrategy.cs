@@ -120,6 +120,6 @@ namespace BarcodeAppUI.Printing
                 .Replace("~", "_");
         }
 
-        private static int MmToDots(float mm) => (int)Math.Round(mm / 25.4f * ZplPrintStrategy.LabelDpi);
+        private static int MmToDots(float mm) => (int)Math.Round(mm / 25.4f * LabelDpi);
     }
 }
